@@ -1,0 +1,161 @@
+using UnityEngine;
+[System.Serializable]
+public class menuScroller : MonoBehaviour
+{
+    public Transform stageSet;
+    public string posVar;
+    public int menuLength;
+    private RaycastHit hit;
+    [System.NonSerialized]
+    public static bool push;
+    private float lastTouch;
+    private float velocity;
+    private bool predel;
+    [System.NonSerialized]
+    public static int selectedStage;
+    [System.NonSerialized]
+    public static bool loading;
+    public menuScroller()
+    {
+        // The set scrolls from x 0 down to menuLength, so this value is negative.
+        menuLength = -360;
+    }
+    public virtual void Start()
+    {
+        float x;
+        Vector3 y;
+        // These static flags outlive a scene load, so they are reset here.
+        selectedStage = 0;
+        loading = false;
+        // Restore the saved scroll position. A missing key reads as 0, which is the start of the
+        // list.
+        x = PlayerPrefs.GetFloat(posVar);
+        y = stageSet.position;
+        float by;
+        y.x = (by = x);
+        Vector3 db;
+        stageSet.position = (db = y);
+    }
+    public virtual void Update()
+    {
+        Vector3 x = Input.mousePosition;
+        Vector3 y;
+        y = Camera.main.ScreenToWorldPoint(x);
+        int z;
+        Vector3 @as;
+        float by;
+        Vector3 db;
+        int dc;
+        Vector3 dd;
+        int de;
+        Vector3 df;
+        float dg;
+        Vector3 dh;
+        int di;
+        Vector3 dj;
+        float dk;
+        Vector3 dl;
+        float dm;
+        Vector3 dn;
+        float @do;
+        Vector3 dp;
+        if(Input.GetMouseButtonDown(0) && !loading)
+        {
+            // A press stops the set's x motion so the drag follows the pointer.
+            push = true;
+            lastTouch = y.x;
+            z = 0;
+            @as = ((Component)stageSet).rigidbody.velocity;
+            float dq;
+            @as.x = (dq = z);
+            Vector3 dr;
+            ((Component)stageSet).rigidbody.velocity = (dr = @as);
+        }
+        if(Input.GetMouseButtonUp(0))
+        {
+            push = false;
+            if(!loading)
+                if(!((y.x - lastTouch) * 10 > 150))
+                {
+                    by = (y.x - lastTouch) * 15;
+                    db = ((Component)stageSet).rigidbody.velocity;
+                    float ds;
+                    db.x = (ds = by);
+                    Vector3 dt;
+                    ((Component)stageSet).rigidbody.velocity = (dt = db);
+                }
+                else
+                {
+                    dc = 150;
+                    dd = ((Component)stageSet).rigidbody.velocity;
+                    float du;
+                    dd.x = (du = dc);
+                    Vector3 dv;
+                    ((Component)stageSet).rigidbody.velocity = (dv = dd);
+                }
+        }
+        // Once past 10 units beyond either end and not held, stop and ease back to the edge over
+        // about 0.2 seconds.
+        if(!(stageSet.position.x <= 10) && !push)
+        {
+            predel = true;
+            de = 0;
+            df = ((Component)stageSet).rigidbody.velocity;
+            float dw;
+            df.x = (dw = de);
+            Vector3 dx;
+            ((Component)stageSet).rigidbody.velocity = (dx = df);
+            dg = Mathf.SmoothDamp(stageSet.position.x, (float)0, ref velocity, 0.2f);
+            dh = stageSet.position;
+            float dy;
+            dh.x = (dy = dg);
+            Vector3 dz;
+            stageSet.position = (dz = dh);
+        }
+        else
+            if(!(stageSet.position.x >= menuLength - 10) && !push)
+            {
+                predel = true;
+                di = 0;
+                dj = ((Component)stageSet).rigidbody.velocity;
+                float ea;
+                dj.x = (ea = di);
+                Vector3 eb;
+                ((Component)stageSet).rigidbody.velocity = (eb = dj);
+                dk = Mathf.SmoothDamp(stageSet.position.x, (float)menuLength, ref velocity, 0.2f);
+                dl = stageSet.position;
+                float ec;
+                dl.x = (ec = dk);
+                Vector3 ed;
+                stageSet.position = (ed = dl);
+            }
+            else
+                predel = false;
+        // Below a speed of 15, settle on the nearest multiple of 40, e.g. -53 settles at -40.
+        if(!push && !predel)
+            if(!(Mathf.Abs(((Component)stageSet).rigidbody.velocity.x) >= 15))
+            {
+                dm = Mathf.SmoothDamp(stageSet.position.x, Mathf.Round(stageSet.position.x / 40) * 40, ref velocity, 0.2f);
+                dn = stageSet.position;
+                float ee;
+                dn.x = (ee = dm);
+                Vector3 ef;
+                stageSet.position = (ef = dn);
+            }
+        if(push)
+        {
+            // While held, the set follows the pointer's move, rounded to whole units.
+            @do = stageSet.position.x + (Mathf.Round(y.x) - Mathf.Round(lastTouch));
+            dp = stageSet.position;
+            float eg;
+            dp.x = (eg = @do);
+            Vector3 eh;
+            stageSet.position = (eh = dp);
+        }
+        // Updated every frame, so a release uses only the last frame's movement.
+        lastTouch = y.x;
+    }
+    public virtual void Main()
+    {
+    }
+}
