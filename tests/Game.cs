@@ -10,6 +10,8 @@ public abstract class Game {
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		PlayerPrefs.DeleteAll();
 		Player.device = false;
+		// A static that outlives a scene load, as it would not outlive a new start of the player.
+		menuScroller.push = false;
 		Player.Boot();
 	}
 
@@ -30,6 +32,14 @@ public abstract class Game {
 	}
 
 	protected static GameObject Find (string name) { return GameObject.Find(name); }
+
+	protected static T Script<T> (System.Predicate<T> pick) where T : Component {
+		foreach (GameObject g in Engine.objects) {
+			var s = (T)g.GetComponent(typeof(T));
+			if (s && pick(s)) return s;
+		}
+		return null;
+	}
 
 	protected static string Text (string name) { return Find(name).GetComponent<TextMesh>().text; }
 
