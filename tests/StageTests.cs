@@ -278,7 +278,7 @@ public class StageTests : Game {
 	[Fact]
 	public void BackgroundDrifts () {
 		Play(2);
-		Vector2 start = Material("background") == "background" ? Find("background").renderer.material.mainTextureOffset : default;
+		Vector2 start = Find("background").renderer.material.mainTextureOffset;
 		Do("wait 1");
 		Assert.NotEqual(start.x, Find("background").renderer.material.mainTextureOffset.x);
 	}
