@@ -221,9 +221,8 @@ namespace UnityEngine {
 
 	public class Animation : Behaviour {
 		public AnimationClip clip;
-		public string playing;
-		public void Play () { playing = clip ? clip.name : ""; }
-		public void Play (string animation) { playing = animation; }
+		public void Play () {}
+		public void Play (string animation) {}
 	}
 
 	public class Camera : Behaviour {
