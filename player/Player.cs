@@ -21,6 +21,7 @@ public static partial class Player {
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
 			Command(line);
+		PlayerPrefs.Save();
 	}
 
 	public static void Boot () {

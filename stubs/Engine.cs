@@ -157,7 +157,6 @@ namespace UnityEngine {
 			Input.down = Input.up = false;
 			Input.keys.Clear();
 			if (pending != null) Load(pending);
-			PlayerPrefs.Save();
 		}
 
 		// Takes an object and its children out of the scene: a prefab, only ever copied.
@@ -182,6 +181,7 @@ namespace UnityEngine {
 			int i = scene is int ? (int)scene : scenes.FindIndex(s => s.Key == (string)scene);
 			if (i < 0 || i >= scenes.Count) { Print("error no scene " + scene); return; }
 			foreach (GameObject g in objects.ToArray()) if (!Kept(g.transform)) Kill(g);
+			PlayerPrefs.Save();
 			level = scenes[i].Key;
 			Print("load " + level);
 			int first = objects.Count;
@@ -231,7 +231,7 @@ namespace UnityEngine {
 	public static class Application {
 		public static void LoadLevel (string name) { Engine.pending = name; }
 		public static void LoadLevel (int index) { Engine.pending = index; }
-		public static void Quit () { Engine.Print("quit"); Engine.quit = true; }
+		public static void Quit () { Engine.Print("quit"); Engine.quit = true; PlayerPrefs.Save(); }
 		public static void OpenURL (string url) { Engine.Print("open " + url); }
 	}
 
@@ -240,6 +240,7 @@ namespace UnityEngine {
 	}
 
 	// Kept in playerprefs.txt in the working folder: one key a line, its kind and its value.
+	// Written, as the engine does, on a scene load, on quit and when the host ends.
 	public static class PlayerPrefs {
 		const string file = "playerprefs.txt";
 		static Dictionary<string, object> prefs = new Dictionary<string, object>();
