@@ -132,7 +132,6 @@ namespace UnityEngine {
 
 		// One frame of 1/50 s, in the engine's order.
 		public static void Frame () {
-			Time.deltaTime = 0.02f;
 			foreach (MonoBehaviour b in Live())
 				if (!b.started) {
 					b.started = true;

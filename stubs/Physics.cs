@@ -88,7 +88,7 @@ namespace UnityEngine {
 					if (a != b && (a.rigidbody || b.rigidbody) && a.Overlap(b, Vector3.zero) > 0) now.Add(Tuple.Create(a, b));
 			foreach (var p in now.ToArray()) now.Add(Tuple.Create(p.Item2, p.Item1));
 			foreach (var p in now)
-				if (!touching.Contains(p) && (p.Item1.rigidbody || p.Item2.rigidbody))
+				if (!touching.Contains(p))
 					Engine.Send(p.Item1.gameObject, p.Item1.isTrigger || p.Item2.isTrigger ? "OnTriggerEnter" : "OnCollisionEnter", p.Item2);
 			foreach (var p in touching)
 				if (!now.Contains(p) && p.Item1.live && p.Item2.live && !p.Item1.isTrigger && !p.Item2.isTrigger)
