@@ -43,8 +43,10 @@ public abstract class Game {
 
 	protected static string Text (string name) { return Find(name).GetComponent<TextMesh>().text; }
 
-	protected static string At (string name) {
-		Vector3 p = Camera.main.WorldToScreenPoint(Find(name).transform.position);
+	protected static string At (string name) { return At(Find(name).transform.position); }
+
+	static string At (Vector3 world) {
+		Vector3 p = Camera.main.WorldToScreenPoint(world);
 		return Mathf.Round(p.x) + " " + Mathf.Round(p.y);
 	}
 
@@ -55,7 +57,7 @@ public abstract class Game {
 
 	// Presses at world x, y for some seconds, then lets go.
 	protected static void Hold (float x, float y, float seconds) {
-		string at = (x + 50) * 8 + " " + (y + 30) * 8;
+		string at = At(new Vector3(x, y, 0));
 		Do("down " + at, "wait " + seconds, "up " + at);
 	}
 
