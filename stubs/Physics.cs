@@ -52,7 +52,7 @@ namespace UnityEngine {
 		static bool Blocked (Collider c, List<Collider> all, Vector3 move, HashSet<Tuple<Collider, Collider>> now) {
 			bool blocked = false;
 			foreach (Collider o in all)
-				if (o != c && !o.isTrigger && o.Overlap(c, move) > c.Overlap(o, Vector3.zero) + 1e-4f) {
+				if (o != c && !o.isTrigger && c.Overlap(o, move) > c.Overlap(o, Vector3.zero) + 1e-4f) {
 					blocked = true;
 					now.Add(Tuple.Create(c, o));
 				}

@@ -77,6 +77,9 @@ public class StageTests : Game {
 		Hold(0, 10, 0.02f);
 		Do("wait 0.1");
 		Assert.Equal("0.1", Text("percent"));
+		Do("wait 3");
+		Transform shape = Find("squareBody(Clone)").transform;
+		Assert.InRange(shape.position.y - shape.localScale.y / 2, -25.1f, -24.9f);
 	}
 
 	[Fact]
