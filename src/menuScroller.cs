@@ -27,6 +27,7 @@ public class menuScroller : MonoBehaviour
         // These static flags outlive a scene load, so they are reset here.
         selectedStage = 0;
         loading = false;
+        push = false;
         // Restore the saved scroll position. A missing key reads as 0, which is the start of the
         // list.
         x = PlayerPrefs.GetFloat(posVar);

@@ -10,8 +10,6 @@ public abstract class Game {
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		PlayerPrefs.DeleteAll();
 		Player.device = false;
-		// A static that outlives a scene load, as it would not outlive a new start of the player.
-		menuScroller.push = false;
 		Player.Boot();
 	}
 
