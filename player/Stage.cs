@@ -152,6 +152,9 @@ public static partial class Player {
 		Obj("musicChanger", 0, 0).AddComponent<musicChanger>();
 
 		if (n == 1) {
+			// The tutorial does continue's work, so the task panel and the plane start hidden.
+			panel.SetActiveRecursively(false);
+			plane.SetActiveRecursively(false);
 			tutorialScript tu = Obj("tutorial", 0, 0).AddComponent<tutorialScript>();
 			tu.tutorialTip1 = Sprite("tip1", 0, 0, 20, 10);
 			tu.tutorialTip2 = Hidden(Sprite("tip2", 0, 0, 20, 10));

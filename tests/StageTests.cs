@@ -289,6 +289,7 @@ public class StageTests : Game {
 	[Fact]
 	public void TutorialStepsThroughItsTipsAfterTheFirstShapeThenLoadsChapterOne () {
 		Load(1);
+		Assert.Null(Find("taskPanel"));
 		Hold(0, -5, 0.02f);
 		Assert.Equal("手指轻触屏幕直到形状的面积不再增加时松开", Text("tutorialText"));
 		Assert.False(bodyInstanser.input);
