@@ -25,8 +25,9 @@ public class ListTests : Game {
 		Tap("chapter5");
 		Do("wait 0.1");
 		Assert.Equal("chapter5", Engine.level);
-		string back = At("back");
-		Do("down " + back, "wait 0.1", "up " + back, "wait 1");
+		Vector3 back = Find("back").transform.position;
+		Hold(back.x, back.y, 0.1f);
+		Do("wait 1");
 		Assert.Equal("stages", Engine.level);
 		Assert.Equal(-160, Find("chapters").transform.position.x, 1);
 	}
