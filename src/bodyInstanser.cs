@@ -142,7 +142,7 @@ public class bodyInstanser : MonoBehaviour {
 			iconChanger();
 		}
 		// Failure: all shapes used, none held, and target not reached.
-		if ((count >= body.Length)&&(!push) &&!(GPcomplite >= zadaniePercent)) {
+		if ((count >= body.Length)&&(!push) &&!(Mathf.Round(GPcomplite * 1000)/10 >= zadaniePercent)) {
 			stageBraker.failedMenu= true;
 			input = false;
 		}
