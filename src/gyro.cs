@@ -71,13 +71,15 @@ public class gyro : MonoBehaviour
             else
             {
                 // Each key press moves gravity by 50 on one axis. Left lowers x and right raises
-                // it.
+                // it. pX and pY count the moves (left counts up in pX), so each axis stops two
+                // presses from where it started.
                 if(Input.GetKeyDown("up") && pY < 100)
                 {
                     dc = Physics.gravity.y + 50;
                     dd = Physics.gravity;
                     dd.y = (dx = dc);
                     Physics.gravity = (dy = dd);
+                    pY += 50;
                 }
                 if(Input.GetKeyDown("down") && pY > -100)
                 {
@@ -85,6 +87,7 @@ public class gyro : MonoBehaviour
                     df = Physics.gravity;
                     df.y = (ea = de);
                     Physics.gravity = (eb = df);
+                    pY -= 50;
                 }
                 if(Input.GetKeyDown("left") && pX < 100)
                 {
@@ -92,6 +95,7 @@ public class gyro : MonoBehaviour
                     dh = Physics.gravity;
                     dh.x = (ed = dg);
                     Physics.gravity = (ee = dh);
+                    pX += 50;
                 }
                 if(Input.GetKeyDown("right") && pX > -100)
                 {
@@ -99,6 +103,7 @@ public class gyro : MonoBehaviour
                     dj = Physics.gravity;
                     dj.x = (eg = di);
                     Physics.gravity = (eh = dj);
+                    pX -= 50;
                 }
             }
             // The mass center sits at 10 times gravity, e.g. gravity x of -50 puts it at local x
