@@ -77,7 +77,7 @@ public class vertel : MonoBehaviour
         this.randomRotVelocity = rigidbody.velocity + new Vector3((float) 0, (float) 0, 180 * this.leftRight);
         this.newVelocity = this.randomRotVelocity.normalized * this.rotSpeed;
         // Eases the angular speed toward rotSpeed and stops within 0.05 of it or on pause.
-        while (!(rigidbody.angularVelocity.z >= this.rotSpeed - 0.05f) && !pauseMenu.pause)
+        while (!(rigidbody.angularVelocity.z / this.randomRotVelocity.normalized.z >= this.rotSpeed - 0.05f) && !pauseMenu.pause)
         {
             float newRotSpeed = rigidbody.angularVelocity.z / this.randomRotVelocity.normalized.z;
             newRotSpeed = Mathf.SmoothDamp(newRotSpeed, this.rotSpeed, ref this.velocity, this.smoothTime);

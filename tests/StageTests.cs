@@ -119,6 +119,8 @@ public class StageTests : Game {
 		Assert.Equal(50, Physics.gravity.x);
 		Assert.Equal(40.19f, Physics.gravity.y, 2);
 		Assert.True((Find("arrow").transform.rotation * Vector3.forward).x > 0.99f);
+		Do("key up", "key up", "wait 0.1");
+		Assert.Equal(90.19f, Physics.gravity.y, 2);
 	}
 
 	[Fact]
@@ -136,9 +138,12 @@ public class StageTests : Game {
 	public void AFreeShapeSpinsAndStopsOnContact () {
 		Play(2);
 		Hold(0, 10, 0.02f);
-		Do("wait 1");
+		Hold(-30, 10, 0.02f);
+		Do("wait 1.5");
 		Rigidbody r = Find("squareBody(Clone)").rigidbody;
 		Assert.NotEqual(0, r.angularVelocity.z);
+		// The next shape spins the other way, and its spin settles at the same speed.
+		Assert.Equal(r.angularVelocity.z, -Find("rectangleBody(Clone)").rigidbody.angularVelocity.z, 3);
 		Do("wait 3");
 		Assert.Equal(0, r.angularVelocity.z);
 	}
@@ -242,6 +247,7 @@ public class StageTests : Game {
 			Hold(x, 10, 0.02f);
 		Assert.False(stageBraker.winMenu);
 		Hold(-30, 5, 3);
+		Assert.False(stageBraker.failedMenu);
 		Do("wait 3");
 		Assert.NotNull(Find("winMenu"));
 		Assert.Null(Find("failedMenu"));
