@@ -11,9 +11,9 @@ public class pauseBoolean : MonoBehaviour {
 		else{
 			// Waking the body each frame keeps it simulated while it is not paused.
 			if (rigidbody.IsSleeping()) rigidbody.WakeUp();
-			// Velocities are saved every paused frame before the body turns kinematic; the pause
-			// flag makes the restore run only once.
-			if (pauseMenu.pause) {
+			// Velocities are saved on the first paused frame, before the body turns kinematic; the
+			// pause flag makes the save and the restore each run only once.
+			if (pauseMenu.pause && !pause) {
 				rbVelocity = rigidbody.velocity;
 				rbAngVelocity = rigidbody.angularVelocity;
 				rigidbody.isKinematic = true;
