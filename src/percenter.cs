@@ -48,10 +48,11 @@ public class percenter : MonoBehaviour {
 			}
 		}
 		yield return new WaitForSeconds (lifeTime);
-		// The object is hidden first and then destroyed one second later.
+		// The object is hidden and destroyed one second later. Destroy comes first, as hiding the
+		// object stops this coroutine.
+		Destroy (gameObject, 1);
 		gameObject.active = false;
 		yield return null;
-		Destroy (gameObject, 1);
 	}
 	
 	void Main () {}

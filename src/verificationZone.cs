@@ -33,19 +33,19 @@ public class verificationZone : MonoBehaviour
         {
             Transform warning = (Transform) Instantiate(crest, new Vector3(transform.position.x, transform.position.y, (float) -11), transform.rotation);
             bodyInstanser.count--;
-            // The object is deactivated at once and destroyed a frame later, so it stops acting
-            // before it is removed.
+            // The object is deactivated at once and destroyed at the end of the frame, so it stops
+            // acting before it is removed. Destroy comes first, as deactivating stops this coroutine.
+            Destroy(gameObject);
             gameObject.active = false;
             yield return null;
-            Destroy(gameObject);
         }
         else
         {
             bodyInstanser.freshBody = (Transform) Instantiate(this.obj, transform.localPosition, transform.localRotation);
             bodyInstanser.changeIcon = true;
+            Destroy(gameObject);
             gameObject.active = false;
             yield return null;
-            Destroy(gameObject);
         }
     }
 }
