@@ -73,6 +73,9 @@ public class menuChaptersSelecter : MonoBehaviour
                 StartCoroutine_Auto(loading());
                 selected = false;
             }
+        // A release ends the press, so a later press elsewhere cannot open this chapter.
+        if(Input.GetMouseButtonUp(0))
+            selected = false;
     }
     public virtual IEnumerator loading()
     {

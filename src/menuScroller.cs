@@ -76,7 +76,7 @@ public class menuScroller : MonoBehaviour
         {
             push = false;
             if(!loading)
-                if(!((y.x - lastTouch) * 10 > 150))
+                if(!((y.x - lastTouch) * 15 > 150))
                 {
                     by = (y.x - lastTouch) * 15;
                     db = ((Component)stageSet).rigidbody.velocity;

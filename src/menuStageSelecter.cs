@@ -91,11 +91,14 @@ public class menuStageSelecter : MonoBehaviour
             parPos = Mathf.Round(parent.transform.position.x);
         }
         if(Input.GetMouseButtonUp(0))
-            if(!(Mathf.Abs(parPos - parent.transform.position.x) >= 5) && activeee && selected && gameObject.collider.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, float.PositiveInfinity))
+            if(!(Mathf.Abs(parPos - parent.transform.position.x) >= 5) && activeee && selected && !menuScroller.loading && gameObject.collider.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, float.PositiveInfinity))
             {
                 StartCoroutine_Auto(loading());
                 selected = false;
             }
+        // A release ends the press, so a later press elsewhere cannot open this stage.
+        if(Input.GetMouseButtonUp(0))
+            selected = false;
         lastTouch = x;
     }
     public virtual IEnumerator loading()
