@@ -11,6 +11,8 @@ public class textureAnim : MonoBehaviour
 
     private float velocity = default(float);
 
+    private float velocityY = default(float);
+
     /// <summary>
     /// Called every 3 seconds from Main and picks a new target offset in [-1, 1] on each axis.
     /// </summary>
@@ -22,9 +24,9 @@ public class textureAnim : MonoBehaviour
 
     public virtual void LateUpdate()
     {
-        // Both axes share one velocity variable, so the x and y damping affect each other. Each
-        // call reads materials[0], which can give this renderer its own material instances.
-        renderer.materials[(int) 0].mainTextureOffset = new Vector2(Mathf.SmoothDamp(renderer.materials[(int) 0].mainTextureOffset.x, this.randx, ref this.velocity, (float) 3), Mathf.SmoothDamp(renderer.materials[(int) 0].mainTextureOffset.y, this.randy, ref this.velocity, (float) 3));
+        // Each axis keeps its own damping velocity. Each call reads materials[0], which can give
+        // this renderer its own material instances.
+        renderer.materials[(int) 0].mainTextureOffset = new Vector2(Mathf.SmoothDamp(renderer.materials[(int) 0].mainTextureOffset.x, this.randx, ref this.velocity, (float) 3), Mathf.SmoothDamp(renderer.materials[(int) 0].mainTextureOffset.y, this.randy, ref this.velocityY, (float) 3));
     }
 
     public virtual void Main()
