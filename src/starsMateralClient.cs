@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -27,9 +25,9 @@ public class starsMateralClient : MonoBehaviour
         third = false;
         // The three flags come from the keys "stage<N>Per", "stage<N>Time" and "stage<N>Count",
         // and each counts only when stored as exactly 1.
-        if (PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("stage", (object) this.stage), "Per")) == 1) first = true;
-        if (PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("stage", (object) this.stage), "Time")) == 1) second = true;
-        if (PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("stage", (object) this.stage), "Count")) == 1) third = true;
+        if (PlayerPrefs.GetInt("stage" + this.stage + "Per") == 1) first = true;
+        if (PlayerPrefs.GetInt("stage" + this.stage + "Time") == 1) second = true;
+        if (PlayerPrefs.GetInt("stage" + this.stage + "Count") == 1) third = true;
         // The mixes where first is false but second or third is true match no branch, so the
         // renderer keeps the material it already has.
         if ((first) && (second == false) && (third == false)) renderer.material = starsMateralServer.astar1;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -14,6 +12,6 @@ public class tasksText : MonoBehaviour
     public virtual IEnumerator Main()
     {
         yield return null;
-        ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("章节 ", (object) pauseMenu.stage);
+        ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = "章节 " + pauseMenu.stage;
     }
 }

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -42,11 +40,11 @@ public class timer : MonoBehaviour
         // Seconds below 10 get a leading zero.
         if (timer.sec > 9)
         {
-            ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(String.Empty, (object) timer.min), ":"), (object) timer.sec);
+            ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = timer.min + ":" + timer.sec;
         }
         else
         {
-            ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(String.Empty, (object) timer.min), ":0"), (object) timer.sec);
+            ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = timer.min + ":0" + timer.sec;
         }
     }
 

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -16,11 +14,11 @@ public class zadanieChap : MonoBehaviour
         if (pp > 120)
         {
             GameObject.Find("selectMenuStar").active = false;
-            ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition("更", "多关卡，敬请期待");
+            ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = "更" + "多关卡，敬请期待";
         }
         else
         {
-            ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("收集", taskCount - pp), "颗"), "\n可以开启下一章节");
+            ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = "收集" + (taskCount - pp) + "颗" + "\n可以开启下一章节";
         }
     }
 
