@@ -18,38 +18,8 @@ public class gyro : MonoBehaviour
     }
     public virtual void FixedUpdate()
     {
-        Vector3 x;
-        Vector3 y;
-        float z;
-        Vector3 @as;
-        float by;
-        Vector3 db;
-        float dc;
-        Vector3 dd;
-        float de;
-        Vector3 df;
-        float dg;
-        Vector3 dh;
-        float di;
-        Vector3 dj;
-        float dk;
-        Vector3 dl;
-        float dm;
-        Vector3 dn;
-        int @do;
-        Vector3 dp;
-        float dr;
-        Vector3 ds;
-        float du;
-        Vector3 dv;
-        float dx;
-        Vector3 dy;
-        float ea;
-        Vector3 eb;
-        float ed;
-        Vector3 ee;
-        float eg;
-        Vector3 eh;
+        Vector3 gravity;
+        Vector3 center;
         // Without massCenter, nothing moves and this logs on every physics step.
         if(!massCenter)
             Debug.Log("prefab -gyro- was broken!");
@@ -59,14 +29,12 @@ public class gyro : MonoBehaviour
             // 32.5. Gravity z is left as it is.
             if(!pseudoGrav)
             {
-                z = Input.acceleration.x * gravityG;
-                @as = Physics.gravity;
-                @as.x = (dr = z);
-                Physics.gravity = (ds = @as);
-                by = Input.acceleration.y * gravityG;
-                db = Physics.gravity;
-                db.y = (du = by);
-                Physics.gravity = (dv = db);
+                gravity = Physics.gravity;
+                gravity.x = Input.acceleration.x * gravityG;
+                Physics.gravity = gravity;
+                gravity = Physics.gravity;
+                gravity.y = Input.acceleration.y * gravityG;
+                Physics.gravity = gravity;
             }
             else
             {
@@ -75,67 +43,54 @@ public class gyro : MonoBehaviour
                 // presses from where it started.
                 if(Input.GetKeyDown("up") && pY < 100)
                 {
-                    dc = Physics.gravity.y + 50;
-                    dd = Physics.gravity;
-                    dd.y = (dx = dc);
-                    Physics.gravity = (dy = dd);
+                    gravity = Physics.gravity;
+                    gravity.y += 50;
+                    Physics.gravity = gravity;
                     pY += 50;
                 }
                 if(Input.GetKeyDown("down") && pY > -100)
                 {
-                    de = Physics.gravity.y - 50;
-                    df = Physics.gravity;
-                    df.y = (ea = de);
-                    Physics.gravity = (eb = df);
+                    gravity = Physics.gravity;
+                    gravity.y -= 50;
+                    Physics.gravity = gravity;
                     pY -= 50;
                 }
                 if(Input.GetKeyDown("left") && pX < 100)
                 {
-                    dg = Physics.gravity.x - 50;
-                    dh = Physics.gravity;
-                    dh.x = (ed = dg);
-                    Physics.gravity = (ee = dh);
+                    gravity = Physics.gravity;
+                    gravity.x -= 50;
+                    Physics.gravity = gravity;
                     pX += 50;
                 }
                 if(Input.GetKeyDown("right") && pX > -100)
                 {
-                    di = Physics.gravity.x + 50;
-                    dj = Physics.gravity;
-                    dj.x = (eg = di);
-                    Physics.gravity = (eh = dj);
+                    gravity = Physics.gravity;
+                    gravity.x += 50;
+                    Physics.gravity = gravity;
                     pX -= 50;
                 }
             }
             // The mass center sits at 10 times gravity, e.g. gravity x of -50 puts it at local x
             // -500.
-            dk = Physics.gravity.x * 10;
-            dl = massCenter.localPosition;
-            float ei;
-            dl.x = (ei = dk);
-            Vector3 ej;
-            massCenter.localPosition = (ej = dl);
-            dm = Physics.gravity.y * 10;
-            dn = massCenter.localPosition;
-            float ek;
-            dn.y = (ek = dm);
-            Vector3 el;
-            massCenter.localPosition = (el = dn);
+            center = massCenter.localPosition;
+            center.x = Physics.gravity.x * 10;
+            massCenter.localPosition = center;
+            center = massCenter.localPosition;
+            center.y = Physics.gravity.y * 10;
+            massCenter.localPosition = center;
             // When the gyro's gravity y reads exactly 0, y is pinned to -1, overriding the value
             // just written.
             if(Input.gyro.gravity.y == 0)
             {
-                @do = -1;
-                dp = massCenter.localPosition;
-                float em;
-                dp.y = (em = @do);
-                Vector3 en;
-                massCenter.localPosition = (en = dp);
+                center = massCenter.localPosition;
+                center.y = -1;
+                massCenter.localPosition = center;
             }
             // The arrow faces the mass center, with massCenter's forward as its up, so it turns
             // within that plane.
-            x = massCenter.TransformDirection(Vector3.forward);
-            y = massCenter.position - arrow.position;
-            arrow.rotation = Quaternion.LookRotation(y, x);
+            Vector3 up = massCenter.TransformDirection(Vector3.forward);
+            Vector3 toCenter = massCenter.position - arrow.position;
+            arrow.rotation = Quaternion.LookRotation(toCenter, up);
         }
     }
     public virtual void Main()
