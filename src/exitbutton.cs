@@ -30,16 +30,12 @@ public class exitbutton : MonoBehaviour
         {
             x = scalex;
             y = gameObject.transform.localScale;
-            float de;
-            y.x = (de = x);
-            Vector3 df;
-            gameObject.transform.localScale = (df = y);
+            y.x = x;
+            gameObject.transform.localScale = y;
             z = scaley;
             @as = gameObject.transform.localScale;
-            float dg;
-            @as.y = (dg = z);
-            Vector3 dh;
-            gameObject.transform.localScale = (dh = @as);
+            @as.y = z;
+            gameObject.transform.localScale = @as;
             // A release over the collider quits only when isItScene is set. The press does not
             // have to start on the button.
             if(gameObject.collider.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, float.PositiveInfinity) && isItScene)
@@ -55,16 +51,12 @@ public class exitbutton : MonoBehaviour
             Vector3 dd;
             by = gameObject.transform.localScale.x / 110 * 100;
             db = gameObject.transform.localScale;
-            float dj;
-            db.x = (dj = by);
-            Vector3 dk;
-            gameObject.transform.localScale = (dk = db);
+            db.x = by;
+            gameObject.transform.localScale = db;
             dc = gameObject.transform.localScale.y / 110 * 100;
             dd = gameObject.transform.localScale;
-            float dm;
-            dd.y = (dm = dc);
-            Vector3 dn;
-            gameObject.transform.localScale = (dn = dd);
+            dd.y = dc;
+            gameObject.transform.localScale = dd;
             // The click plays only when the saved "sound" setting is 1.
             if(PlayerPrefs.GetInt("sound") == 1)
                 clickSource.audio.Play();

@@ -30,10 +30,8 @@ public class menuChaptersSelecter : MonoBehaviour
         // menuScroller's 40-unit snap.
         x = chapter * 40 - 40;
         y = gameObject.transform.localPosition;
-        float by;
-        y.x = (by = x);
-        Vector3 db;
-        gameObject.transform.localPosition = (db = y);
+        y.x = x;
+        gameObject.transform.localPosition = y;
     }
     public virtual IEnumerator Start()
     {

@@ -32,10 +32,8 @@ public class menuScroller : MonoBehaviour
         // list.
         x = PlayerPrefs.GetFloat(posVar);
         y = stageSet.position;
-        float by;
-        y.x = (by = x);
-        Vector3 db;
-        stageSet.position = (db = y);
+        y.x = x;
+        stageSet.position = y;
     }
     public virtual void Update()
     {
@@ -67,10 +65,8 @@ public class menuScroller : MonoBehaviour
             lastTouch = y.x;
             z = 0;
             @as = ((Component)stageSet).rigidbody.velocity;
-            float dq;
-            @as.x = (dq = z);
-            Vector3 dr;
-            ((Component)stageSet).rigidbody.velocity = (dr = @as);
+            @as.x = z;
+            ((Component)stageSet).rigidbody.velocity = @as;
         }
         if(Input.GetMouseButtonUp(0))
         {
@@ -80,19 +76,15 @@ public class menuScroller : MonoBehaviour
                 {
                     by = (y.x - lastTouch) * 15;
                     db = ((Component)stageSet).rigidbody.velocity;
-                    float ds;
-                    db.x = (ds = by);
-                    Vector3 dt;
-                    ((Component)stageSet).rigidbody.velocity = (dt = db);
+                    db.x = by;
+                    ((Component)stageSet).rigidbody.velocity = db;
                 }
                 else
                 {
                     dc = 150;
                     dd = ((Component)stageSet).rigidbody.velocity;
-                    float du;
-                    dd.x = (du = dc);
-                    Vector3 dv;
-                    ((Component)stageSet).rigidbody.velocity = (dv = dd);
+                    dd.x = dc;
+                    ((Component)stageSet).rigidbody.velocity = dd;
                 }
         }
         // Once past 10 units beyond either end and not held, stop and ease back to the edge over
@@ -102,16 +94,12 @@ public class menuScroller : MonoBehaviour
             predel = true;
             de = 0;
             df = ((Component)stageSet).rigidbody.velocity;
-            float dw;
-            df.x = (dw = de);
-            Vector3 dx;
-            ((Component)stageSet).rigidbody.velocity = (dx = df);
+            df.x = de;
+            ((Component)stageSet).rigidbody.velocity = df;
             dg = Mathf.SmoothDamp(stageSet.position.x, (float)0, ref velocity, 0.2f);
             dh = stageSet.position;
-            float dy;
-            dh.x = (dy = dg);
-            Vector3 dz;
-            stageSet.position = (dz = dh);
+            dh.x = dg;
+            stageSet.position = dh;
         }
         else
             if(!(stageSet.position.x >= menuLength - 10) && !push)
@@ -119,16 +107,12 @@ public class menuScroller : MonoBehaviour
                 predel = true;
                 di = 0;
                 dj = ((Component)stageSet).rigidbody.velocity;
-                float ea;
-                dj.x = (ea = di);
-                Vector3 eb;
-                ((Component)stageSet).rigidbody.velocity = (eb = dj);
+                dj.x = di;
+                ((Component)stageSet).rigidbody.velocity = dj;
                 dk = Mathf.SmoothDamp(stageSet.position.x, (float)menuLength, ref velocity, 0.2f);
                 dl = stageSet.position;
-                float ec;
-                dl.x = (ec = dk);
-                Vector3 ed;
-                stageSet.position = (ed = dl);
+                dl.x = dk;
+                stageSet.position = dl;
             }
             else
                 predel = false;
@@ -138,20 +122,16 @@ public class menuScroller : MonoBehaviour
             {
                 dm = Mathf.SmoothDamp(stageSet.position.x, Mathf.Round(stageSet.position.x / 40) * 40, ref velocity, 0.2f);
                 dn = stageSet.position;
-                float ee;
-                dn.x = (ee = dm);
-                Vector3 ef;
-                stageSet.position = (ef = dn);
+                dn.x = dm;
+                stageSet.position = dn;
             }
         if(push)
         {
             // While held, the set follows the pointer's move, rounded to whole units.
             @do = stageSet.position.x + (Mathf.Round(y.x) - Mathf.Round(lastTouch));
             dp = stageSet.position;
-            float eg;
-            dp.x = (eg = @do);
-            Vector3 eh;
-            stageSet.position = (eh = dp);
+            dp.x = @do;
+            stageSet.position = dp;
         }
         // Updated every frame, so a release uses only the last frame's movement.
         lastTouch = y.x;

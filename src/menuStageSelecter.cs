@@ -48,10 +48,8 @@ public class menuStageSelecter : MonoBehaviour
         // Slot 1 sits at x 0, then steps of 40 match the scroller's snap.
         x = selfPos * 40 - 40;
         y = transform.localPosition;
-        float by;
-        y.x = (by = x);
-        Vector3 db;
-        transform.localPosition = (db = y);
+        y.x = x;
+        transform.localPosition = y;
     }
     public virtual void Update()
     {
@@ -68,19 +66,15 @@ public class menuStageSelecter : MonoBehaviour
             {
                 y = Mathf.SmoothDamp(transform.position.x, (float)100, ref velocity, 0.2f);
                 z = transform.position;
-                float dc;
-                z.x = (dc = y);
-                Vector3 dd;
-                transform.position = (dd = z);
+                z.x = y;
+                transform.position = z;
             }
             if(menuScroller.selectedStage > selfPos)
             {
                 @as = Mathf.SmoothDamp(transform.position.x, (float)-100, ref velocity, 0.2f);
                 by = transform.position;
-                float df;
-                by.x = (df = @as);
-                Vector3 dg;
-                transform.position = (dg = by);
+                by.x = @as;
+                transform.position = by;
             }
         }
         if(Input.GetMouseButtonDown(0) && gameObject.collider.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, float.PositiveInfinity))
@@ -103,10 +97,6 @@ public class menuStageSelecter : MonoBehaviour
     }
     public virtual IEnumerator loading()
     {
-        float @as;
-        Vector3 by;
-        float db;
-        Vector3 dc;
         // Setting loading blocks new scroller presses and starts the other stages sliding away.
         menuScroller.loading = true;
         menuScroller.selectedStage = selfPos;
@@ -115,10 +105,10 @@ public class menuStageSelecter : MonoBehaviour
         while(Mathf.Abs(transform.position.x) > 0.5f){
             float x;
             Vector3 y;
-            x = @as = Mathf.SmoothDamp(transform.position.x, (float)0, ref velocity, 0.2f);
-            y = by = transform.position;
-            y.x = (db = x);
-            transform.position = (dc = y);
+            x = Mathf.SmoothDamp(transform.position.x, (float)0, ref velocity, 0.2f);
+            y = transform.position;
+            y.x = x;
+            transform.position = y;
             yield return null;
         }
         yield return null;
