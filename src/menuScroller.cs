@@ -64,9 +64,9 @@ public class menuScroller : MonoBehaviour
             push = true;
             lastTouch = y.x;
             z = 0;
-            @as = ((Component)stageSet).rigidbody.velocity;
+            @as = stageSet.rigidbody.velocity;
             @as.x = z;
-            ((Component)stageSet).rigidbody.velocity = @as;
+            stageSet.rigidbody.velocity = @as;
         }
         if(Input.GetMouseButtonUp(0))
         {
@@ -75,16 +75,16 @@ public class menuScroller : MonoBehaviour
                 if(!((y.x - lastTouch) * 15 > 150))
                 {
                     by = (y.x - lastTouch) * 15;
-                    db = ((Component)stageSet).rigidbody.velocity;
+                    db = stageSet.rigidbody.velocity;
                     db.x = by;
-                    ((Component)stageSet).rigidbody.velocity = db;
+                    stageSet.rigidbody.velocity = db;
                 }
                 else
                 {
                     dc = 150;
-                    dd = ((Component)stageSet).rigidbody.velocity;
+                    dd = stageSet.rigidbody.velocity;
                     dd.x = dc;
-                    ((Component)stageSet).rigidbody.velocity = dd;
+                    stageSet.rigidbody.velocity = dd;
                 }
         }
         // Once past 10 units beyond either end and not held, stop and ease back to the edge over
@@ -93,9 +93,9 @@ public class menuScroller : MonoBehaviour
         {
             predel = true;
             de = 0;
-            df = ((Component)stageSet).rigidbody.velocity;
+            df = stageSet.rigidbody.velocity;
             df.x = de;
-            ((Component)stageSet).rigidbody.velocity = df;
+            stageSet.rigidbody.velocity = df;
             dg = Mathf.SmoothDamp(stageSet.position.x, (float)0, ref velocity, 0.2f);
             dh = stageSet.position;
             dh.x = dg;
@@ -106,9 +106,9 @@ public class menuScroller : MonoBehaviour
             {
                 predel = true;
                 di = 0;
-                dj = ((Component)stageSet).rigidbody.velocity;
+                dj = stageSet.rigidbody.velocity;
                 dj.x = di;
-                ((Component)stageSet).rigidbody.velocity = dj;
+                stageSet.rigidbody.velocity = dj;
                 dk = Mathf.SmoothDamp(stageSet.position.x, (float)menuLength, ref velocity, 0.2f);
                 dl = stageSet.position;
                 dl.x = dk;
@@ -118,7 +118,7 @@ public class menuScroller : MonoBehaviour
                 predel = false;
         // Below a speed of 15, settle on the nearest multiple of 40, e.g. -53 settles at -40.
         if(!push && !predel)
-            if(!(Mathf.Abs(((Component)stageSet).rigidbody.velocity.x) >= 15))
+            if(!(Mathf.Abs(stageSet.rigidbody.velocity.x) >= 15))
             {
                 dm = Mathf.SmoothDamp(stageSet.position.x, Mathf.Round(stageSet.position.x / 40) * 40, ref velocity, 0.2f);
                 dn = stageSet.position;

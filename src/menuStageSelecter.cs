@@ -105,7 +105,7 @@ public class menuStageSelecter : MonoBehaviour
         while(Mathf.Abs(transform.position.x) > 0.5f){
             float x;
             Vector3 y;
-            x = Mathf.SmoothDamp(transform.position.x, (float)0, ref velocity, 0.2f);
+            x = Mathf.SmoothDamp(transform.position.x, 0, ref velocity, 0.2f);
             y = transform.position;
             y.x = x;
             transform.position = y;

@@ -25,7 +25,7 @@ public class textureAnim : MonoBehaviour
     {
         // Each axis keeps its own damping velocity. Each call reads materials[0], which can give
         // this renderer its own material instances.
-        renderer.materials[(int) 0].mainTextureOffset = new Vector2(Mathf.SmoothDamp(renderer.materials[(int) 0].mainTextureOffset.x, this.randx, ref this.velocity, (float) 3), Mathf.SmoothDamp(renderer.materials[(int) 0].mainTextureOffset.y, this.randy, ref this.velocityY, (float) 3));
+        renderer.materials[0].mainTextureOffset = new Vector2(Mathf.SmoothDamp(renderer.materials[0].mainTextureOffset.x, this.randx, ref this.velocity, 3), Mathf.SmoothDamp(renderer.materials[0].mainTextureOffset.y, this.randy, ref this.velocityY, 3));
     }
 
     public virtual void Main()

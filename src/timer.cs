@@ -35,8 +35,8 @@ public class timer : MonoBehaviour
         }
         this.inGame += Time.deltaTime;
         this.time = this.inGame - this.inPause;
-        timer.min = (int) Mathf.FloorToInt(this.time / 60);
-        timer.sec = (int) Mathf.FloorToInt(this.time) - timer.min * 60;
+        timer.min = Mathf.FloorToInt(this.time / 60);
+        timer.sec = Mathf.FloorToInt(this.time) - timer.min * 60;
         // Seconds below 10 get a leading zero.
         if (timer.sec > 9)
         {

@@ -36,7 +36,7 @@ public class zadanie : MonoBehaviour
         {
             // pp / 2 is integer division, so the result is the next even number above pp. For
             // example, pp 5 gives 2 - 0.01, ceil 2, and 2 * 2 + 2 = 6, so 1 star is still needed.
-            int taskCount = (int) Mathf.CeilToInt(pp / 2 - 0.01f) * 2 + 2;
+            int taskCount = Mathf.CeilToInt(pp / 2 - 0.01f) * 2 + 2;
             ((TextMesh) gameObject.GetComponent(typeof(TextMesh))).text = "收集" + (taskCount - pp) + "颗" + "\n可以开启下一任务";
         }
     }

@@ -10,7 +10,7 @@ public class zadanieChap : MonoBehaviour
         // pp / 20 is integer division, so the result is the next multiple of 20 above pp. For
         // example, pp 45 gives 2 * 20 + 20 = 60, so 15 stars are still needed, and pp 40 gives 60
         // as well.
-        int taskCount = (int) Mathf.CeilToInt(pp / 20) * 20 + 20;
+        int taskCount = Mathf.CeilToInt(pp / 20) * 20 + 20;
         if (pp > 120)
         {
             GameObject.Find("selectMenuStar").active = false;
